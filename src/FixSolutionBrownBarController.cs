@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FixSolutionBrownBarController : MonoBehaviour {
+    public System.Action ButtonUpEvent = null;
+
+    void buttonUp() {
+        if (ButtonUpEvent != null) {
+            ButtonUpEvent();
+        }
+    }
+}

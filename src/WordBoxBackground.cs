@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class WordBoxBackground : MonoBehaviour {
+	
+	public WordBox wordBox;
+	
+	void OnClick(){
+		wordBox.OnClick();
+	}
+	
+}
