@@ -278,7 +278,7 @@ public class LevelManager : MonoBehaviour
 	        {
 	            SceneTransition.instance.ChangeScene(Punch);
 	        }
-	        else if(gameSelect == Game.Type.Word)
+	        else if(gameSelect == Game.Type.Fix)
 	        {
 				WordSelectionRandom.RandomWord (DictFix.Instance.getNumber(Game.Instance.nowCategory, levelSelect));
 	            SceneTransition.instance.ChangeScene(WordSelection);
