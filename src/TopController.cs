@@ -22,7 +22,7 @@ public class TopController : MonoBehaviour {
         
         meaning2Label.Commit();
 
-        if (Game.Instance.nowGame == Game.GameType.Fix) {
+        if (Game.Instance.nowGame == Game.Type.Fix) {
             modeLabel.text = "WORD                                             FIX";
         }
         else {
