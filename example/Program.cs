@@ -29,8 +29,7 @@ public static class Program
 	{
 		Player.buildScene = Scenes.Build;
 		Application.LoadLevel("Loading");
-		Run(FrameTime);
-		while (Application.loadedLevelName != "Home") Run(FrameTime);
+		for (float t = 0; Application.loadedLevelName != "Home" && t < 30; t += FrameTime) Player.Frame(FrameTime);
 		Run(1);
 	}
 
