@@ -44,6 +44,14 @@ namespace UnityEngine
 			if (this.clip == null) this.clip = clip;
 		}
 
+		// A copy (Instantiate) plays its own states.
+		internal void copyStates()
+		{
+			var old = states;
+			states = new Dictionary<string, AnimationState>();
+			foreach (var pair in old) states[pair.Key] = new AnimationState { clip = pair.Value.clip, speed = pair.Value.speed };
+		}
+
 		public AnimationState this[string name] { get { return states[name]; } }
 
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }

@@ -56,6 +56,7 @@ namespace UnityEngine
 				var copy = (Component)c.MemberwiseClone();
 				copy.gameObject = go;
 				if (copy is MonoBehaviour mb) { mb.awoken = false; mb.started = false; }
+				if (copy is Animation animation) animation.copyStates();
 				go.components.Add(copy);
 				map[c] = copy;
 			}
