@@ -1,22 +1,12 @@
 using UnityEngine;
-using System.Xml;
 
-public class DictPlug : Dict<Group>
+// Word Plug's entries are read as Word Fix's are.
+public class DictPlug : DictFix
 {
-	public static DictPlug Instance = new DictPlug();
+	public static new DictPlug Instance = new DictPlug();
 
 	protected override string fileName
 	{
 		get { return "DictPlug.xml"; }
-	}
-
-	protected override Group read(XmlElement element)
-	{
-		return readGroup(element);
-	}
-
-	public Group getGroup(Category.Type category, Level.Type level, int i)
-	{
-		return get(category, level, i);
 	}
 }
