@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Program
@@ -99,16 +100,22 @@ public static class Program
 		go.SendMessage("OnMouseUp");
 	}
 
-	// The scene's name, then each active object's label text or sprite name.
+	// The scene's name, then each active object's label text or sprite name, parents before
+	// their children, and children from left to right.
 	public static string Screen()
 	{
 		var lines = new System.Collections.Generic.List<string> { "== " + Application.loadedLevelName + " ==" };
-		foreach (GameObject go in Player.scene.Where(o => o.activeInHierarchy))
-		{
-			string shown = Shown(go);
-			if (!string.IsNullOrEmpty(shown)) lines.Add(go.name + ": " + shown);
-		}
+		foreach (GameObject go in Player.scene.Where(o => o.transform.parent == null).ToArray()) Show(go.transform, lines);
 		return string.Join(Environment.NewLine, lines);
+	}
+
+	static void Show(Transform t, System.Collections.Generic.List<string> lines)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		string shown = Shown(t.gameObject);
+		if (!string.IsNullOrEmpty(shown)) lines.Add(t.name + ": " + Regex.Replace(shown, "  +", " "));
+		foreach (Transform child in t.GetComponentsInChildren<Transform>().Where(c => c.parent == t).OrderBy(c => c.localPosition.x))
+			Show(child, lines);
 	}
 
 	static string Shown(GameObject go)

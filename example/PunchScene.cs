@@ -13,9 +13,7 @@ public static partial class Scenes
 		SoundManager sound = Sound(engineObject);
 		engine.sound = sound;
 
-		GameObject camera = Obj("tk2dCamera");
-		camera.AddComponent<Camera>();
-		camera.AddComponent<tk2dCamera>();
+		Camera2D();
 
 		BoxPath path = Obj("BoxPath").AddComponent<BoxPath>();
 		for (int i = 0; i < 4; i++) path.point.Add(Obj("Point" + i, path.gameObject, -6 + i * 3, i == 2 ? 2 : 3).transform);

@@ -90,6 +90,14 @@ public static partial class Scenes
 		return sound;
 	}
 
+	// The 2D Toolkit camera, which iTween shakes and which turns the pointer into world points.
+	public static void Camera2D()
+	{
+		GameObject camera = Obj("tk2dCamera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<tk2dCamera>();
+	}
+
 	// Its "Change_scene" clip opens the scene, pauses at OnStop, and runs on to AnimationFinish.
 	public static SceneTransition Transition()
 	{
