@@ -16,7 +16,9 @@ public static partial class Scenes
 		Camera2D();
 
 		BoxPath path = Obj("BoxPath").AddComponent<BoxPath>();
-		for (int i = 0; i < 4; i++) path.point.Add(Obj("Point" + i, path.gameObject, -6 + i * 3, i == 2 ? 2 : 3).transform);
+		// Point 2 is the drop point; it lies leftmost, so that its box's word is the first shown.
+		float[] x = { 3, 9, -9, -3 };
+		for (int i = 0; i < 4; i++) path.point.Add(Obj("Point" + i, path.gameObject, x[i], 3).transform);
 
 		GameObject boxSystem = Obj("BoxSystem");
 		BoxSystemControl system = boxSystem.AddComponent<BoxSystemControl>();
