@@ -54,8 +54,6 @@ namespace UnityEngine
 
 		public AnimationState this[string name] { get { return states[name]; } }
 
-		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
-
 		public bool Play() { return Play(clip.name); }
 
 		public bool Play(string name)
