@@ -38,6 +38,7 @@ public static partial class Scenes
 		board.answerAreaMid = Obj("AnswerAreaMid", boardObject);
 		board.answerAreaMid.AddComponent<AnswerAreaMid>();
 		board.answerAreaMid.AddComponent<BoxCollider2D>().size = new Vector2(40, 6);
+		board.answerAreaMid.AddComponent<tk2dSprite>().spriteName = "answer_area";
 		board.answerAreaRight = Obj("AnswerAreaRight", boardObject);
 		board.mirrorLeft = board.answerAreaLeft.AddComponent<tk2dSpriteAnimator>();
 		board.mirrorMid = board.answerAreaMid.AddComponent<tk2dSpriteAnimator>();

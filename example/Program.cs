@@ -100,7 +100,8 @@ public static class Program
 		go.SendMessage("OnMouseUp");
 	}
 
-	// The scene's name, then each active object's label text or sprite name, parents before
+	// The scene's name, then each active object's label text or sprite name (or that it is a
+	// button), parents before
 	// their children, and children from left to right.
 	public static string Screen()
 	{
@@ -132,6 +133,7 @@ public static class Program
 		if (text != null && text.color.a > 0) return text.text;
 		tk2dSprite tk2d = go.GetComponent<tk2dSprite>();
 		if (tk2d != null && tk2d.color.a > 0) return tk2d.spriteName;
-		return null;
+		Collider2D collider = go.GetComponent<Collider2D>();
+		return collider != null && collider.enabled ? "(button)" : null;
 	}
 }
