@@ -50,7 +50,7 @@ public class FixManager : MonoBehaviour {
         topController.setGroupToGame(group);
         boardController.setBoard(group);
 
-        skipBtn.OnClick = skip;
+        skipBtn.OnClick = showSolution;
 
         nowStage = Stage.BoardTest;
         timeLeft = timeLimit;
@@ -122,10 +122,6 @@ public class FixManager : MonoBehaviour {
         }
 
         nowStage = Stage.Result;
-    }
-
-    void skip() {
-        showSolution();
     }
 
     void showSolution() {

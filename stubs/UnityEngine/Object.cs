@@ -198,7 +198,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
@@ -213,9 +212,6 @@ namespace UnityEngine
 				if (c is T tc) found.Add(tc);
 			foreach (Transform child in t.children) collect(child, found);
 		}
-
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName, null); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
