@@ -128,7 +128,13 @@ public static partial class Scenes
 		music.AddComponent<HomeBtn>().sound = sound;
 	}
 
-	static void BuildCategory() { Transition(); }
+	static void BuildCategory()
+	{
+		SoundManager sound = Sound();
+		Transition();
+		foreach (string name in new[] { "Actor_Select", "Adj_Select", "Adv_Select", "Neg_Select", "Noun_Select", "Verb_Select" })
+			Button<CategoryBtn>(name).sound = sound;
+	}
 
 	static void BuildCredit() { Transition(); }
 

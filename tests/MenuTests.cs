@@ -29,7 +29,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void GameSelectionSlidesAndOpensTheChosenGame()
+	public void GameSelectionSlidesAndOpensTheChosenGameAndCategory()
 	{
 		Play.NewSave();
 		SaveMemory.Instance.plusMoney(120);
@@ -45,6 +45,9 @@ public class MenuTests
 		Click("Go");
 		Assert.Equal("Category", Application.loadedLevelName);
 		Assert.Equal(Game.Type.Plug, Game.Instance.nowGame);
+		Click("Noun_Select");
+		Assert.Equal("Level", Application.loadedLevelName);
+		Assert.Equal(Category.Type.noun, Game.Instance.nowCategory);
 	}
 
 	[Fact]
