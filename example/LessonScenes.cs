@@ -40,7 +40,7 @@ public static partial class Scenes
 		manager.Right_Btn = button("Right_Btn");
 		manager.Left_Btn = button("Left_Btn");
 		manager.SelectionZone = Obj("SelectionZone");
-		foreach (string name in new[] { "Actor_Select", "Adj_Select", "Adv_Select", "Neg_Select", "Noun_Select", "Verb_Select" })
+		foreach (string name in CategoryButtons)
 			button(name, manager.SelectionZone);
 		manager.PageObject = Sprite("Page", null);
 		manager.TutorAtlas = new List<UIAtlas> { PageAtlas("TutorAtlas", "InfoScene_UIWordTutor", 60, "") };

@@ -132,9 +132,12 @@ public static partial class Scenes
 	{
 		SoundManager sound = Sound();
 		Transition();
-		foreach (string name in new[] { "Actor_Select", "Adj_Select", "Adv_Select", "Neg_Select", "Noun_Select", "Verb_Select" })
+		foreach (string name in CategoryButtons)
 			Button<CategoryBtn>(name).sound = sound;
 	}
+
+	// The six category buttons, named as CategoryBtn and TutorBtn look them up.
+	static readonly string[] CategoryButtons = { "Actor_Select", "Adj_Select", "Adv_Select", "Neg_Select", "Noun_Select", "Verb_Select" };
 
 	static void BuildCredit() { Transition(); }
 
