@@ -54,6 +54,7 @@ public class LoadManager : MonoBehaviour {
 		bool status = WWWManager.StartGame();
 		while(!status)
 		{
+			yield return null;
 			status = WWWManager.StartGame();
 		}
 		yield return new WaitForSeconds(2.0f);
