@@ -201,11 +201,11 @@ public class AnswerArea : MonoBehaviour {
                 i--;
             }
 		}
-		CharacterBox his = CharacterBoxFactory.Instance.createBox('-', CharacterBox.Type.Answer);
-		his.gameObject.transform.parent = this.transform;
-		his.setScaleX(0.0f);
-		his.transform.localPosition = Vector3.zero;
-		boxList.Insert(index, his);
+		CharacterBox nullBox = CharacterBoxFactory.Instance.createBox('-', CharacterBox.Type.Answer);
+		nullBox.gameObject.transform.parent = this.transform;
+		nullBox.setScaleX(0.0f);
+		nullBox.transform.localPosition = Vector3.zero;
+		boxList.Insert(index, nullBox);
 	}
 
 	private void setBoxPosition(bool isTween)
