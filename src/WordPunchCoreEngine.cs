@@ -121,11 +121,11 @@ public class WordPunchCoreEngine : MonoBehaviour {
 	}
 
 	private void SetUIDetail(Category.Type cat, Level.Type lev){
-		ScoreDetailWordPunch justdoit = gameObject.GetComponent<ScoreDetailWordPunch>();
-		if(justdoit == null){ return; }
-		justdoit.SetUI(UI);
-		justdoit.SetScore(0);
-		justdoit.SetDetail(cat, lev);
+		ScoreDetailWordPunch ScoreDetail = gameObject.GetComponent<ScoreDetailWordPunch>();
+		if(ScoreDetail == null){ return; }
+		ScoreDetail.SetUI(UI);
+		ScoreDetail.SetScore(0);
+		ScoreDetail.SetDetail(cat, lev);
 		UI.SetCallbackBackButton(GoBack);
 	}
 	
