@@ -19,8 +19,7 @@ public class GameSelectionManager : MonoBehaviour {
 	
 	private int index{		
 		get{
-		float pos;		
-		pos = drag_scrollbar.transform.localPosition.y;
+		float pos = drag_scrollbar.transform.localPosition.y;
 		if (pos == 0) return 0;		
 		for(int i = 0; i< boxPositionList.Count-1 ; i++){
 			float pos1 = box_offset[i];

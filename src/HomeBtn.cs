@@ -5,7 +5,6 @@ public class HomeBtn : MonoBehaviour {
 	public SoundManager sound;
 	void Awake () {		
 		if(transform.name == "Music_Btn"){			
-			UIImageButton uiImageBtn = gameObject.GetComponent<UIImageButton>();
 			if((state+1) %2 == 0)
 				OnMuteMusic();
 			else
@@ -27,7 +26,6 @@ public class HomeBtn : MonoBehaviour {
 			SceneTransition.instance.ChangeScene(Credit);
 		}
 		else if(UICamera.lastHit.transform.name == "Music_Btn"){		
-			UIImageButton uiImageBtn = gameObject.GetComponent<UIImageButton>();
 			if(state ==0)
 				OnMuteMusic();
 			else

@@ -41,14 +41,12 @@ public class ScoreDetailWordPunch : MonoBehaviour {
 
     public void PlusScore() 
     {
-        int temp_score = Score + plus_score[level.GetHashCode()];
-        SetScore(temp_score);
+        SetScore(Score + plus_score[level.GetHashCode()]);
     }
 
     public void MinusScore()
     {
-        int temp_score = Score - minus_score[level.GetHashCode()];
-        SetScore(temp_score);
+        SetScore(Score - minus_score[level.GetHashCode()]);
     }
 
     public void SetScore(int score) 

@@ -215,8 +215,7 @@ public class WordPunchCoreEngine : MonoBehaviour {
 		}
 		
 		DataQuestion d;
-		int l = randQuestion.Count;
-		int n = Random.Range(0, l);
+		int n = Random.Range(0, randQuestion.Count);
 		
 		int z = randQuestion[n];
 		if(z < listSubset.right.Count){
