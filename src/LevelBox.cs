@@ -25,7 +25,7 @@ public class LevelBox : MonoBehaviour {
 	{		
 		_now = now;
 		_max = max;
-		float p = ((float)now / (float)max) ;
+		float p = ((float)now / max) ;
 		p = Mathf.Clamp (p, 0, 1);
 		
 		Progress_Bar.sliderValue = p;

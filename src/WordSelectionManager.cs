@@ -182,7 +182,7 @@ public class WordSelectionManager : MonoBehaviour {
 	void initScrollButton(){
 		float width = -750;
 		float value = 0;
-		int pageNumber = Mathf.CeilToInt((float)NumberOfWord / (float)BoxPagePrefab.maxBox);
+		int pageNumber = Mathf.CeilToInt((float)NumberOfWord / BoxPagePrefab.maxBox);
 		for(int i=0;i<pageNumber;i++){
 			box_offset.Add(value);
 			value += width;	
