@@ -14,16 +14,14 @@ public class BoxPage : MonoBehaviour {
 	
 	float startPositionX{
 		get{
-			float d = 2.0f;
-			return -(d*(BoxPrefab.BoxWidth+gapX));
+			return -(2.0f*(BoxPrefab.BoxWidth+gapX));
 		}
 	}
 	
 	
 	float startPositionY{
 		get{
-			float d = 1.0f;
-			return (d*(BoxPrefab.BoxHeight+gapY));
+			return (BoxPrefab.BoxHeight+gapY);
 		}
 	}
 	
